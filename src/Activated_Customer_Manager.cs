@@ -79,11 +79,11 @@ public class Activated_Customer_Manager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (isCounterStart && Game_Manager.gameStatus == gameStatus.playing)
+		if (isCounterStart && Game_Manager.gameStatus == Game_Status.playing)
 		{
 			slider_check ();
 		}
-		if (isMovable && Game_Manager.gameStatus==gameStatus.playing)
+		if (isMovable && Game_Manager.gameStatus==Game_Status.playing)
 		{
 			moveAble_check ();
 		}
@@ -203,7 +203,7 @@ public class Activated_Customer_Manager : MonoBehaviour {
 				if (Playing_Level.instance.get_noOfStars ()>1) {
 					UI_Manager.instance.complete_show ();
 				}
-				else if(Game_Manager.gameStatus==gameStatus.playing)
+				else if(Game_Manager.gameStatus==Game_Status.playing)
 				{
 					UI_Manager.instance.fail_show ();
 				}

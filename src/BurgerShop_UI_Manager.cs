@@ -36,8 +36,8 @@ public class BurgerShop_UI_Manager : MonoBehaviour {
 			left_parent.transform.GetChild (i).GetComponent<Image> ().sprite = transparent_BG;
 			right_parent.transform.GetChild (i).gameObject.SetActive (false);
 		}
-		// The start state opens the same first tab as burger.
-		if(shown==BurgerShop_UI_Shown.onStart ||shown==BurgerShop_UI_Shown.burger )
+		// The start state opens the same first tab as levels.
+		if(shown==BurgerShop_UI_Shown.onStart ||shown==BurgerShop_UI_Shown.levels )
 		{
 			right_parent.transform.GetChild(0).gameObject.SetActive (true);
 			left_parent.transform.GetChild(0).GetComponent<Image>().sprite = selected_BG;

@@ -47,7 +47,7 @@ public class Cold_Drink_Manager : MonoBehaviour {
 
 	void drink_check()
 	{
-		if (!isDrinkReady && Game_Manager.gameStatus==gameStatus.playing) {
+		if (!isDrinkReady && Game_Manager.gameStatus==Game_Status.playing) {
 			if (!isSoundPlay) {
 				isSoundPlay = true;
 				Sound_Manager.instance.play_drink_sound ();

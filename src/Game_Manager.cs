@@ -2,12 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum Game_Status
-{
-    Game_Play,
-    Game_Pause,
-    Game_Resume
-}
 public class Game_Manager : MonoBehaviour
 {
     private static Game_Manager Instance;

@@ -53,7 +53,7 @@ public class Loading : MonoBehaviour
 	void afterLoading_set_UI()
 	{
 		// A type matching none of these branches leaves the bar full and does nothing.
-		if(loadingType==Loading_type.mainMenu)
+		if(loadingType==Loading_type.startUp)
 		{
 			SceneManager.LoadScene(1);
 		}

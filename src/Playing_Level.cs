@@ -56,7 +56,7 @@ public class Playing_Level : MonoBehaviour
 	{
 		if(Damo_Manager.isDamo)
 			return;
-		if(isTimerStart && Game_Manager.gameStatus==Game_Status.gameplay){
+		if(isTimerStart && Game_Manager.gameStatus==Game_Status.playing){
 			if(timer>0){
 				timer-= Time.deltaTime;
 				timer_txt.text = get_time_format(timer);
@@ -83,13 +83,13 @@ public class Playing_Level : MonoBehaviour
 		if(Game_Manager.instance.is_all_characters_disable()){
 			if(Playing_Level.instance.get_customer_served() ==Playing_Level.instance.get_customer_total() || 
 			   Playing_Level.instance.get_timer()<1){
-				if(Game_Manager.gameStatus==Game_Status.gameplay){
+				if(Game_Manager.gameStatus==Game_Status.playing){
 					UI_Manager.instance.set_Fail_Comp_UI(Playing_Level.instance.get_customer_served(),Playing_Level.instance.get_noOfTips(),
 					                                     Playing_Level.instance.get_noOfCoins()); 
 					// At least two stars are needed to pass, so one star counts as a fail.
 					if(Playing_Level.instance.get_noOfStars()>1)
 						UI_Manager.instance.complete_show ();
-					else if(Game_Manager.gameStatus==Game_Status.gameplay)
+					else if(Game_Manager.gameStatus==Game_Status.playing)
 						UI_Manager.instance.fail_show ();
 				
 				}

@@ -58,7 +58,7 @@ public class Slider_Oven_Manager : MonoBehaviour
     }
     void check_slider_workable()
     {
-        if(isSliderWork && Game_Manager.gameStatus==Game_Manager.Game_Status.Running)
+        if(isSliderWork && Game_Manager.gameStatus==Game_Status.playing)
         {
             // Cooking only runs while a food child is shown and it is not being dragged
             // (isMoving).
