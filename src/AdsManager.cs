@@ -132,6 +132,13 @@ public class AdsManager : MonoBehaviour
             show_rewarded_video(() => UI_Manager.instance.rewardedBtnClicked_Coin(index));
         }
     }
+    /// <summary>
+    /// The complete and fail pages' video: watched to its end, it pays Game_Manager's reward.
+    /// </summary>
+    public void RewardedVideoShow_Reward()
+    {
+        show_rewarded_video(Game_Manager.instance.get_rewarded_Reward);
+    }
     void rewarded_video_closed(object sender, System.EventArgs args)
     {
         System.Action toPay = reward;

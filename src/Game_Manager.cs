@@ -499,6 +499,7 @@ public class Game_Manager : MonoBehaviour
     }
     public void Reward_Video_Show()
     {
+        AdsManager.Instance.RewardedVideoShow_Reward();
     }
     public void get_rewarded_Reward()
     {

@@ -239,8 +239,8 @@ public class Playing_Level : MonoBehaviour
 	public void set_level_UI (int total_customer, int noOflevel, int noOfCoin, int maxOfCoin, int noOfStar, int time)
 	{
 		customers_total = total_customer;
-		// Resets the per-level counters. The timer stays stopped until isTimerStart is set
-		// elsewhere.
+		// Resets the per-level counters. The timer stays stopped until the target page's play
+		// button sets isTimerStart.
 		customers_served = 0;
 		noOfCoins = noOfCoin;
 		noOfTips = 0;

@@ -319,6 +319,17 @@ public class UI_Manager : MonoBehaviour
         Sound_Manager.instance.play_btn_click_sound();
     }
 
+    //Target....
+    public void playBtnClicked_target()
+    {
+        target_hide();
+        Game_Manager.gameStatus = Game_Status.playing;
+        Playing_Level.isTimerStart = true;
+        Customers_Manager.instance.activate_customer();
+
+        Sound_Manager.instance.play_btn_click_sound();
+    }
+
     //Complete....
     public void homeBtnClicked_complete()
     {
@@ -1101,6 +1112,14 @@ public class UI_Manager : MonoBehaviour
     /// </summary>
     public void complete_show()
     {
+        // Until rated, the rate-us prompt comes first, once per run; its buttons come back here.
+        if (!ratUsonce && PlayerPrefs.GetInt("rateUsDone", 0) == 0)
+        {
+            ratUsonce = true;
+            Game_Manager.gameStatus = Game_Status.complete;
+            rateUs_show();
+            return;
+        }
         complete_panel.SetActive(true);
         gamePlay_hide();
         customers_hide();
