@@ -695,13 +695,12 @@ public class RayCast : MonoBehaviour {
         else if (obj.name.Contains("_noCollider"))
             obj.SetActive(false);
 
-        // This reads the field movingObj, not obj. By the time the coroutine resumes, a new drag
-        // may have replaced it, and then the new item's collider is re-enabled instead.
-        if (movingObj.name.Contains("Burger_") || movingObj.name.Contains("chiken") || movingObj.name.Contains("petty") || movingObj.name.Contains("Cup"))
+        // The returned item's own collider comes back on.
+        if (obj.name.Contains("Burger_") || obj.name.Contains("chiken") || obj.name.Contains("petty") || obj.name.Contains("Cup"))
         {
-            movingObj.GetComponent<BoxCollider2D>().enabled = true;
-            if (movingObj.GetComponent<slider_enable>() != null)
-                movingObj.GetComponent<slider_enable>().isMoving = false;
+            obj.GetComponent<BoxCollider2D>().enabled = true;
+            if (obj.GetComponent<slider_enable>() != null)
+                obj.GetComponent<slider_enable>().isMoving = false;
         }
 
         // movingObj is cleared only when asked to. Otherwise it keeps pointing at the dropped item

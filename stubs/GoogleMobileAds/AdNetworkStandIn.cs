@@ -42,7 +42,7 @@ namespace GoogleMobileAds
         public bool IsLoaded() { return loaded; }
 
         public void ShowBannerView() { Engine.record("ad shown: " + ad_unit + " at " + place); }
-        public void HideBannerView() { Engine.record("ad hidden: " + ad_unit); }
+        public void HideBannerView() { Engine.record("ad hidden" + (ad_unit == null ? "" : ": " + ad_unit)); }
         public void DestroyBannerView() { loaded = false; }
         public void ShowNativeExpressAdView() { ShowBannerView(); }
         public void HideNativeExpressAdView() { HideBannerView(); }

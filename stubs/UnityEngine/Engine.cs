@@ -204,7 +204,7 @@ namespace UnityEngine
             catch (TargetInvocationException e) { log(e.InnerException, mb.GetType().Name + "." + method); }
         }
 
-        static void log(Exception e, string where)
+        public static void log(Exception e, string where)
         {
             string line = "exception in " + where + ": " + e.GetType().Name + ": " + e.Message;
             exceptions.Add(line + "\n" + e.StackTrace);

@@ -153,10 +153,11 @@ namespace UnityEngine
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         static string file;
 
-        /// <summary>Keeps the values in this file from now on, loading what it already holds.</summary>
+        /// <summary>Keeps the values in this file from now on, loading what it already holds; null keeps them in memory.</summary>
         public static void keep_in_file(string path)
         {
             file = path;
+            if (path == null) return;
             values.Clear();
             if (!File.Exists(path)) return;
             foreach (string line in File.ReadAllLines(path))

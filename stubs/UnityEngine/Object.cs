@@ -92,6 +92,19 @@ namespace UnityEngine
             Engine.refresh(this);
         }
 
+        /// <summary>The first live object of that name; "a/b" finds b among a's children.</summary>
+        public static GameObject Find(string name)
+        {
+            string[] path = name.Split('/');
+            foreach (GameObject go in Engine.objects)
+            {
+                if (go.name != path[0] || !go.activeInHierarchy) continue;
+                Transform found = path.Length == 1 ? go.transform : go.transform.Find(string.Join("/", path, 1, path.Length - 1));
+                if (found != null && found.gameObject.activeInHierarchy) return found.gameObject;
+            }
+            return null;
+        }
+
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 
         public Component GetComponent(Type type)
