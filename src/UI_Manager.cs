@@ -745,6 +745,8 @@ public class UI_Manager : MonoBehaviour
                     // current price. Example: cost 100 is charged, and the next cost becomes 200.
                     Game_Manager.instance.subtract_coin(tempIngredient.GetComponent<Items>().get_coin_to_upgrade());
                     Game_Manager.instance.subtract_dimond(tempIngredient.GetComponent<Items>().get_dimond_to_upgrade());
+                    Achivement_Manager.instance.add_spendCoins(tempIngredient.GetComponent<Items>().get_coin_to_upgrade());
+                    Achivement_Manager.instance.add_spendDimond(tempIngredient.GetComponent<Items>().get_dimond_to_upgrade());
                     tempIngredient.GetComponent<Items>().set_unit_price(tempIngredient.GetComponent<Items>().get_unit_price() + tempIngredient.GetComponent<Items>().get_unit_price_to_add_next());
                     tempIngredient.GetComponent<Items>().set_coin_to_upgrade(tempIngredient.GetComponent<Items>().get_coin_to_upgrade() * 2);
                     tempIngredient.GetComponent<Items>().set_dimond_to_upgrade(tempIngredient.GetComponent<Items>().get_dimond_to_upgrade() + tempIngredient.GetComponent<Items>().get_dimond_to_upgrade());
@@ -753,10 +755,6 @@ public class UI_Manager : MonoBehaviour
                     Prefrences.instance.save_ingredient_property();
                     //Save Quest 
                     Achivement_Manager.instance.add_noOfUpgradeIngredient(1);
-                    // These run after the doubling, so the achievement spend records the next
-                    // price, twice what was paid, and not the amount actually charged.
-                    Achivement_Manager.instance.add_spendCoins(tempIngredient.GetComponent<Items>().get_coin_to_upgrade());
-                    Achivement_Manager.instance.add_spendDimond(tempIngredient.GetComponent<Items>().get_dimond_to_upgrade());
 
                     update_all_coin_txt();
                     update_all_dimond_txt();
@@ -818,6 +816,8 @@ public class UI_Manager : MonoBehaviour
                     tempMatchine.GetComponent<Matchine>().set_current_level(tempMatchine.GetComponent<Matchine>().get_current_level() + 1);
                     Game_Manager.instance.subtract_coin(tempMatchine.GetComponent<Matchine>().get_price_to_upgrade_Coin());
                     Game_Manager.instance.subtract_dimond(tempMatchine.GetComponent<Matchine>().get_price_to_upgrade_Dimond());
+                    Achivement_Manager.instance.add_spendCoins(tempMatchine.GetComponent<Matchine>().get_price_to_upgrade_Coin());
+                    Achivement_Manager.instance.add_spendDimond(tempMatchine.GetComponent<Matchine>().get_price_to_upgrade_Dimond());
                     tempMatchine.GetComponent<Matchine>().set_activated_total_matchine(tempMatchine.GetComponent<Matchine>().get_activated_total_matchine() + tempMatchine.GetComponent<Matchine>().get_activated_total_to_add_next());
                     tempMatchine.GetComponent<Matchine>().set_prepair_time(tempMatchine.GetComponent<Matchine>().get_prepair_time() - tempMatchine.GetComponent<Matchine>().get_prepair_time_to_subtract_next());
                     tempMatchine.GetComponent<Matchine>().set_price_to_upgrade_Coin(tempMatchine.GetComponent<Matchine>().get_price_to_upgrade_Coin() * 2);
@@ -827,10 +827,6 @@ public class UI_Manager : MonoBehaviour
                     Prefrences.instance.save_matchine_property();
                     //Save Quest 
                     Achivement_Manager.instance.add_noOfUpgradeMatchine(1);
-                    // As with ingredients, the achievement spend is read after the price has
-                    // doubled, so it records twice the amount charged.
-                    Achivement_Manager.instance.add_spendCoins(tempMatchine.GetComponent<Matchine>().get_price_to_upgrade_Coin());
-                    Achivement_Manager.instance.add_spendDimond(tempMatchine.GetComponent<Matchine>().get_price_to_upgrade_Dimond());
 
 
                     update_all_coin_txt();
@@ -1542,10 +1538,9 @@ public class UI_Manager : MonoBehaviour
         StartCoroutine(set_coin_earned_fail_comp_Ienum(noOfCoin));
     }
     /// <summary>
-    /// Counts the earned-coin label up and credits coins as it goes. The coins credited total the
-    /// full amount plus one, because one extra coin is always added after the count finishes.
-    /// Example: 1234 gives 123 on each of 10 steps, which credits 1230 in a single call after the
-    /// loop, then 4 single-coin steps credit 4 more, then the last line credits 1.
+    /// Counts the earned-coin label up and credits coins as it goes; the coins credited total the
+    /// full amount. Example: 1234 gives 123 on each of 10 steps, which credits 1230 in a single
+    /// call after the loop, then 4 single-coin steps credit 4 more.
     /// </summary>
     IEnumerator set_coin_earned_fail_comp_Ienum(int noOfCoin)
     {
@@ -1594,10 +1589,6 @@ public class UI_Manager : MonoBehaviour
 
             yield return new WaitForSeconds(0.000001f);
         }
-
-        // This runs after the remainder loop, so every call credits one coin more than noOfCoin,
-        // even when noOfCoin is 0.
-        Game_Manager.instance.add_coin(1);
     }
 
     /// <summary>
@@ -1678,9 +1669,8 @@ public class UI_Manager : MonoBehaviour
             }
         }
 
-        // On the reward branch, tempWatchVideo is still 1 here, so 1 is saved instead of the reset
-        // maximum that is now on screen.
-        PlayerPrefs.SetInt(("Dimond_" + index), tempWatchVideo);
+        // The count now on screen is saved: the reset maximum on the reward branch.
+        PlayerPrefs.SetInt(("Dimond_" + index), int.Parse(rewardedNoOfVideoWatch_Dimond[index].text));
     }
 
     /// <summary>
@@ -1718,8 +1708,7 @@ public class UI_Manager : MonoBehaviour
             }
         }
 
-        // As with diamonds, the reward branch saves 1 and not the reset maximum shown on screen.
-        PlayerPrefs.SetInt(("Coin_" + index), tempWatchVideo);
+        PlayerPrefs.SetInt(("Coin_" + index), int.Parse(rewardedNoOfVideoWatch_Coin[index].text));
     }
     public void rateUsBtnclicked()
     {
