@@ -49,8 +49,7 @@ namespace UnityEngine
         /// <summary>Forgets every object, coroutine, Invoke, touch and record.</summary>
         public static void reset()
         {
-            foreach (GameObject go in objects) go.destroyed = true;
-            objects.Clear();
+            foreach (GameObject go in objects.ToArray()) mark_destroyed(go);
             coroutines.Clear();
             invokes.Clear();
             pending_destroy.Clear();
