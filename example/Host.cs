@@ -142,8 +142,16 @@ public class Host
             + " unlocked " + Game_Manager.unlockLevel + " level " + Game_Manager.currentLevel + " status " + Game_Manager.gameStatus;
         Playing_Level level = Playing_Level.instance;
         if (level != null && level.gameObject.activeSelf)
+        {
             line += " | level coins " + level.get_noOfCoins() + " tips " + level.get_noOfTips() + " stars " + level.get_noOfStars()
                 + " customers " + level.get_customer_served() + "/" + level.get_customer_total() + " time " + level.timer_txt.text;
+            // Each customer at the counter with the orders its bubble shows, then the coins out to be tapped.
+            Customers_Manager customers = Customers_Manager.instance;
+            line += " | counter:" + string.Concat(customers.customers.Select(c => c.GetComponent<Activated_Customer_Manager>())
+                .Where(c => c.gameObject.activeSelf && c.order_acceptable).Select(c => " " + c.name + " [" + order(c.order_1, c.tick_1)
+                + (c.total_NoOfOrder > 1 ? ", " + order(c.order_2, c.tick_2) : "") + "]"));
+            line += " | coins out:" + string.Concat(customers.CoinTip.Where(c => c.activeSelf).Select(c => " " + c.name + "/coin"));
+        }
         line += " | panels: " + string.Join(", ", scene.panels.Where(p => p.Value.activeSelf).Select(p => p.Key));
         if (Damo_Manager.isDamo)
         {
@@ -152,6 +160,11 @@ public class Host
             line += " | tutorial: " + (shown < 0 ? "on" : "step " + (shown + 1));
         }
         return line;
+    }
+
+    static string order(SpriteRenderer image, GameObject tick)
+    {
+        return image.sprite.name + (tick.activeSelf ? " ticked" : "");
     }
 
     /// <summary>The status line, then what the engine recorded since the last one.</summary>

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -435,7 +434,8 @@ public class Scene_Builder
     {
         GameObject kitchen = make("kitchen", null, 0, 0, false);
         ui.kitchen = game.kitchen = kitchen;
-        box(make("BgCollider", kitchen, 540, 100), 1080, 150);
+        // The floor under the whole kitchen, made first so that every other collider wins the ray cast.
+        box(make("BgCollider", kitchen, 540, 960), 1080, 1920);
 
         // Cheese, tomato and salad bowls: a touch hands out the bowl's grandchild.
         RawMaterial_Manager bowls = make("bowls", kitchen).AddComponent<RawMaterial_Manager>();
@@ -582,7 +582,8 @@ public class Scene_Builder
         return source;
     }
 
-    // Three customers walk from off screen to the counter spots; each spot has its coin below.
+    // Six customers, more than the three counter spots so that a replacement finds one while the
+    // leaving customer still walks out, come from off screen to the spots; each spot has its coin below.
     static BoxCollider2D build_customers(UI_Manager ui, Game_Manager game, GameObject kitchen)
     {
         GameObject parent = make("customers", kitchen);
@@ -606,14 +607,18 @@ public class Scene_Builder
             make("tip", coin, x, 1370);
             manager.CoinTip[i] = coin_tip;
         }
-        manager.orders = (Order_Type[])Enum.GetValues(typeof(Order_Type));
-        Array.Resize(ref manager.orders, manager.orders.Length - 1);
+        // In unlock order, so that the first get_ingredients_to_unlock() orders of each level need
+        // only what is unlocked by then: chicken at level 4, tomato at 6, cheese at 8, salad at 12.
+        manager.orders = new[] { Order_Type.drink, Order_Type.petty, Order_Type.chiken, Order_Type.petty_tomatto, Order_Type.chiken_tomatto,
+            Order_Type.petty_cheez, Order_Type.chiken_cheez, Order_Type.petty_tomatto_cheez, Order_Type.chiken_tomatto_cheez,
+            Order_Type.petty_salad, Order_Type.chiken_salad, Order_Type.petty_tomatto_salad, Order_Type.petty_salad_cheez,
+            Order_Type.chiken_tomatto_salad, Order_Type.chiken_salad_cheez, Order_Type.petty_tomatto_salad_cheez, Order_Type.chiken_tomatto_salad_cheez };
         manager.orders_images = new Sprite[manager.orders.Length];
         for (int i = 0; i < manager.orders.Length; i++) manager.orders_images[i] = new Sprite(manager.orders[i].ToString());
         manager.transparent_img = new Sprite("transparent");
 
-        manager.customers = new GameObject[3];
-        for (int i = 0; i < 3; i++)
+        manager.customers = new GameObject[6];
+        for (int i = 0; i < 6; i++)
         {
             GameObject customer = make("customer_" + (i + 1), parent, -300, 1600, false);
             box(customer, 200, 300, "Customer");
