@@ -153,12 +153,11 @@ public class Host
             line += " | coins out:" + string.Concat(customers.CoinTip.Where(c => c.activeSelf).Select(c => " " + c.name + "/coin"));
         }
         line += " | panels: " + string.Join(", ", scene.panels.Where(p => p.Value.activeSelf).Select(p => p.Key));
-        if (Damo_Manager.isDamo)
-        {
-            Transform steps = Damo_Manager.instance.transform;
-            int shown = Enumerable.Range(0, steps.childCount).FirstOrDefault(i => steps.GetChild(i).gameObject.activeSelf, -1);
+        // The shop's and the warmer's steps also show after the first tutorial has ended.
+        Transform steps = Damo_Manager.instance.transform;
+        int shown = Enumerable.Range(0, steps.childCount).FirstOrDefault(i => steps.GetChild(i).gameObject.activeSelf, -1);
+        if (Damo_Manager.isDamo || shown >= 0)
             line += " | tutorial: " + (shown < 0 ? "on" : "step " + (shown + 1));
-        }
         return line;
     }
 

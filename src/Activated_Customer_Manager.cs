@@ -175,6 +175,7 @@ public class Activated_Customer_Manager : MonoBehaviour {
 					}
 					else
 					{
+						coinTipObj.transform.GetChild(0).GetComponent<coinTip>().noOfTip=0;
 						coinTipObj.transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(false);
 						if (isMale)
 						{
@@ -327,6 +328,7 @@ public class Activated_Customer_Manager : MonoBehaviour {
 			}
 			else
 			{
+				coinTipObj.transform.GetChild(0).GetComponent<coinTip>().noOfTip=0;
 				coinTipObj.transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(false);
 			}
 			coinTipObj.SetActive(true);

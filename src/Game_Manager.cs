@@ -106,6 +106,7 @@ public class Game_Manager : MonoBehaviour
     public void subtract_coin(int noOfCoin)
     {
         set_coin(get_coin() - noOfCoin);
+        Prefrences.instance.set_coin(get_coin());
     }
     public void add_dimond(int noOfDimond)
     {
@@ -118,6 +119,7 @@ public class Game_Manager : MonoBehaviour
     public void subtract_dimond(int noOfDimond)
     {
         set_dimond(get_dimond() - noOfDimond);
+        Prefrences.instance.set_diomond(get_dimond());
     }
     public void add_xp(int xp)
     {

@@ -326,6 +326,10 @@ public class UI_Manager : MonoBehaviour
         Game_Manager.gameStatus = Game_Status.playing;
         Playing_Level.isTimerStart = true;
         Customers_Manager.instance.activate_customer();
+        if (Game_Manager.currentLevel == 5 && PlayerPrefs.GetInt("attemperatorDamo", 0) == 0)
+        {
+            attemperatorDamoCall();
+        }
 
         Sound_Manager.instance.play_btn_click_sound();
     }

@@ -322,6 +322,9 @@ public class Jobs_Test : Game_Test
         Assert.Equal("200", component<Text>("ingredient_page/coin_required_txt").text);
         Assert.Equal(4, PlayerPrefs.GetInt("ing_dimond1"));
         Assert.Equal("fill_level", find("ingredient_2/pips").transform.GetChild(1).GetComponent<Image>().sprite.name);
+        host.start();
+        Assert.Equal(400, game.get_coin());
+        Assert.Equal(8, game.get_dimond());
     }
 
     [Fact]

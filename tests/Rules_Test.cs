@@ -294,6 +294,28 @@ public class Rules_Test : Game_Test
     }
 
     [Fact]
+    public void A_customer_served_on_the_last_face_tips_nothing_where_the_one_before_tipped()
+    {
+        start(unlocked: 3);
+        start_level(3);
+        Activated_Customer_Manager late;
+        while ((late = customer_at_counter()).coinTipObj.transform.GetChild(0).GetComponent<coinTip>().noOfTip == 0)
+        {
+            serve(late);
+            wait_until(() => shown(late.coinTipObj.name + "/coin"));
+            host.tap(late.coinTipObj.name + "/coin");
+        }
+        wait_until(() => late.mouth_expression_index == 3, 60);
+        int coins = level.get_noOfCoins(), tips = level.get_noOfTips();
+        serve(late);
+        wait_until(() => shown(late.coinTipObj.name + "/coin"));
+        host.tap(late.coinTipObj.name + "/coin");
+        host.wait(1);
+        Assert.Equal(coins + late.totalCoins, level.get_noOfCoins());
+        Assert.Equal(tips, level.get_noOfTips());
+    }
+
+    [Fact]
     public void Completing_the_highest_level_unlocks_the_next_once_and_level_5_unlocks_the_warmer()
     {
         start(unlocked: 4, prefs: set => { set("rateUsDone", 1); set("isPlayedLevel3", 1); });
@@ -413,11 +435,13 @@ public class Rules_Test : Game_Test
     }
 
     [Fact]
-    public void The_warmer_tutorial_holds_the_cooked_patty_until_it_is_put_in_the_warmer()
+    public void The_warmer_tutorial_starts_with_level_5_and_holds_the_cooked_patty_until_it_is_put_in_the_warmer()
     {
-        start(prefs: set => { set("mat_activatedTotal3", 1); set("mat_current_level3", 1); });
-        start_level(1);
-        press("UI_Manager.attemperatorDamoCall");
+        start(unlocked: 5, prefs: set => { set("mat_activatedTotal3", 1); set("mat_current_level3", 1); });
+        enter_level(5);
+        press("UI_Manager.ingredient_unlock_panel_hide");
+        press("UI_Manager.target_show");
+        press("UI_Manager.playBtnClicked_target");
         Assert.True(shown("damo_26"));
         Assert.False(component<BoxCollider2D>("Chiken").enabled);
         host.tap("Petty");
@@ -429,5 +453,10 @@ public class Rules_Test : Game_Test
         Assert.False(shown("damo_27"));
         Assert.Equal(1, PlayerPrefs.GetInt("attemperatorDamo"));
         Assert.True(component<BoxCollider2D>("Chiken").enabled);
+        press("UI_Manager.pauseBtnClicked_gamePlay");
+        press("UI_Manager.restartBtnClicked_pause");
+        host.wait(1);
+        press("UI_Manager.playBtnClicked_target");
+        Assert.False(shown("damo_26"));
     }
 }
