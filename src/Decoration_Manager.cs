@@ -61,11 +61,12 @@ public class Decoration_Manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Drops items from just above the screen into deco_front and stops after 100 items. Both
-    /// coroutines share counter, so each one's count is shifted by the other's increments.
+    /// Drops items from just above the screen into deco_front and stops after 100 items. It keeps
+    /// its own count, apart from the fountain's counter.
     /// </summary>
     IEnumerator create_decoration_first_time()
     {
+        int first_counter = 0;
         while (true)
         {
             GameObject obj = Instantiate(deco_prefeb, new Vector3(Random.Range(Screen.width / 5, Screen.width / 5 * 4),
@@ -85,14 +86,14 @@ public class Decoration_Manager : MonoBehaviour
                 obj.GetComponent<Rigidbody2D>().AddForce(-transform.right * Random.Range(1000, 2000));
             }
 
-            counter++;
-            if (counter < 100)
+            first_counter++;
+            if (first_counter < 100)
             {
                 yield return new WaitForSeconds(0.1f);
             }
             else
             {
-                counter = 0;
+                first_counter = 0;
                 break;
             }
 

@@ -303,8 +303,8 @@ public class Game_Manager : MonoBehaviour
     }
     /// <summary>
     /// Returns true at most once per new calendar day, saving the date and incrementing currentDay.
-    /// An earlier day in the same month, or a month going backward other than December to January,
-    /// returns false.
+    /// An earlier day in the same month returns false; any other month is a new day, as the month
+    /// number falls when the year turns (November to January).
     /// </summary>
     public bool isNextDay()
     {
@@ -325,7 +325,7 @@ public class Game_Manager : MonoBehaviour
                 return false;
             }
         }
-        else if (lastMonth < currentMonth || (lastMonth == 12 && currentMonth == 1))
+        else if (lastMonth != currentMonth)
         {
             PlayerPrefs.SetInt("lastDate", currentDate);
             lastDate = currentDate;
@@ -394,7 +394,7 @@ public class Game_Manager : MonoBehaviour
     }
     /// <summary>
     /// The number of order types offered at the current level, used as an exclusive upper bound
-    /// into orders. At level 20 and above, 1 is returned, so only drink is offered.
+    /// into orders. From level 16 on, all 17 are offered.
     /// </summary>
     public int get_ingredients_to_unlock()
     {
@@ -422,7 +422,7 @@ public class Game_Manager : MonoBehaviour
         {
             return 17;
         }
-        return 1;
+        return 17;
     }
     /// <summary>
     /// Based on unlockLevel, not currentLevel. On first reaching each range the matching ingredient

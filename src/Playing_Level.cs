@@ -244,7 +244,7 @@ public class Playing_Level : MonoBehaviour
 		customers_served = 0;
 		noOfCoins = noOfCoin;
 		noOfTips = 0;
-		noOfStars = 0;
+		noOfStars = noOfStar;
 		
 		timer = time;
 		level = noOflevel;
@@ -256,9 +256,9 @@ public class Playing_Level : MonoBehaviour
 		timer_txt.text = get_time_format (time);
 		isTimerStart = false;
 		for (int i = 0; i < parent_star.transform.childCount; i++) {
-			// The star display here is seeded from the coin count, not from noOfStars. It is
-			// redrawn from the star thresholds once the next coins are added.
-			if(noOfCoin>i)
+			// The star display is seeded from noOfStar. It is redrawn from the star thresholds
+			// once the next coins are added.
+			if(noOfStar>i)
 				parent_star.transform.GetChild(i).GetChild(0).gameObject.SetActive(true);
 			else
 				parent_star.transform.GetChild(i).GetChild(0).gameObject.SetActive(false);

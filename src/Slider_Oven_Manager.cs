@@ -86,7 +86,7 @@ public class Slider_Oven_Manager : MonoBehaviour
                 }
                 else if (!isGreen)
                 {
-                    // In this demo step, and with attemperatorBoolean set to 1, the patty is held
+                    // In this demo step, and with attemperatorBoolean set to 1, the food is held
                     // as cooked and the burn phase never advances.
                     if(Damo_Manager.isDamo  && Damo_Manager.instance.isActivate_damo(12))
                     {
@@ -99,7 +99,14 @@ public class Slider_Oven_Manager : MonoBehaviour
                         {
                             Damo_Manager.instance.showDamo(27);
                         }
-                        parent_obj.transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().sprite = final_petty;
+                        // Chicken (child 0) or patty (child 1) turns cooked once, with the ready sound.
+                        int food = parent_obj.transform.GetChild(0).gameObject.activeSelf ? 0 : 1;
+                        Sprite cooked = food == 0 ? final_chiken : final_petty;
+                        if (parent_obj.transform.GetChild(food).gameObject.GetComponent<SpriteRenderer>().sprite != cooked)
+                        {
+                            parent_obj.transform.GetChild(food).gameObject.GetComponent<SpriteRenderer>().sprite = cooked;
+                            Sound_Manager.instance.play_ready_petty_chiken_drink_sound();
+                        }
                         return;
                     }
                     slider.GetComponent<SpriteRenderer>().color = Color.red;

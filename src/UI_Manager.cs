@@ -1443,9 +1443,9 @@ public class UI_Manager : MonoBehaviour
         StartCoroutine(set_customer_served_fail_comp_Ienum(noOfCustomer));
     }
     /// <summary>
-    /// Unlike the tip and coin counters, this keeps no remainder, so the final label can fall short
-    /// of noOfCustomer. Example: 1234 shows 1230 (10 steps of 123). Below 500 it counts one by one,
-    /// and 0 or a negative value leaves the label unchanged.
+    /// The last step shows noOfCustomer itself, so the remainder is not lost. Example: 1234 shows
+    /// 123, 246, ... 1107, then 1234 (10 steps). Below 500 it counts one by one, and 0 or a
+    /// negative value leaves the label unchanged.
     /// </summary>
     IEnumerator set_customer_served_fail_comp_Ienum(int noOfCustomer)
     {
@@ -1468,6 +1468,7 @@ public class UI_Manager : MonoBehaviour
         for (int i = 0; i < multiplying; i++)
         {
             totalDone += adding;
+            if (i == multiplying - 1) totalDone = noOfCustomer;
 
             for (int j = 0; j < customer_served.Length; j++) { customer_served[j].text = totalDone.ToString(); }
             yield return new WaitForSeconds(0.01f);

@@ -166,6 +166,14 @@ public class Jobs_Test : Game_Test
         Assert.Equal("petty_cooked", component<SpriteRenderer>("oven_1_obj/petty").sprite.name);
         host.wait(7);
         Assert.Equal(Color.black, component<SpriteRenderer>("oven_1_obj/petty").color);
+        // A chicken cooked while the warmer tutorial holds food (left before its end) turns cooked too.
+        start(unlocked: 4, prefs: set => set("attemperatorBoolean", 1));
+        start_level(1);
+        host.tap("Chiken");
+        wait_until(() => !component<Slider_Oven_Manager>("oven_1").isGreen);
+        host.frame();
+        Assert.Equal("chiken_cooked", component<SpriteRenderer>("oven_1_obj/chiken").sprite.name);
+        Assert.Contains("sound ready_petty_chiken_drink_sound", Engine.records);
     }
 
     [Fact]
@@ -276,7 +284,8 @@ public class Jobs_Test : Game_Test
         Assert.Equal(level.get_noOfCoins(), game.get_coin());
         Assert.Equal(level.get_noOfCoins().ToString(), component<Text>("complete_box/coin_earned").text);
         Assert.True(shown("complete_box/stars/star_2/on"));
-        Assert.True(find("deco_front").transform.childCount > 0);
+        host.wait(12);
+        Assert.Equal(100, find("deco_front").transform.childCount);
     }
 
     [Fact]
@@ -341,6 +350,8 @@ public class Jobs_Test : Game_Test
         Assert.Equal("3 + 1", component<Text>("number_txt").text);
         Assert.Equal(350, game.get_coin());
         Assert.Equal(3, PlayerPrefs.GetInt("mat_activatedTotal2"));
+        Assert.Equal(150, PlayerPrefs.GetInt("spendCoins"));
+        Assert.Equal(10 - game.get_dimond(), PlayerPrefs.GetInt("spendDimond"));
     }
 
     [Fact]

@@ -85,18 +85,16 @@ public class Rules_Test : Game_Test
     }
 
     [Fact]
-    public void A_new_day_is_a_later_date_or_month_and_december_to_january()
+    public void A_new_day_is_a_later_date_or_another_month_also_when_the_year_turns()
     {
         start();
         int day = game.get_current_day();
         Game_Manager.lastDate = 31; Game_Manager.lastMonth = 1; Game_Manager.currentDate = 1; Game_Manager.currentMonth = 2;
         Assert.True(game.isNextDay());
         Assert.False(game.isNextDay());
-        Game_Manager.lastMonth = 12; Game_Manager.lastDate = 31; Game_Manager.currentMonth = 1;
+        Game_Manager.lastMonth = 11; Game_Manager.lastDate = 30; Game_Manager.currentMonth = 1;
         Assert.True(game.isNextDay());
         Game_Manager.lastDate = 20; Game_Manager.currentDate = 19;
-        Assert.False(game.isNextDay());
-        Game_Manager.lastMonth = 5; Game_Manager.currentMonth = 3; Game_Manager.currentDate = 25;
         Assert.False(game.isNextDay());
         Assert.Equal(day + 2, game.get_current_day());
         Assert.Equal(1, PlayerPrefs.GetInt("lastMonth"));
@@ -140,8 +138,8 @@ public class Rules_Test : Game_Test
     public void Orders_offered_grow_with_the_level()
     {
         start();
-        int[] levels = { 1, 3, 4, 6, 8, 12, 16 };
-        int[] offered = { 2, 2, 3, 5, 8, 10, 17 };
+        int[] levels = { 1, 3, 4, 6, 8, 12, 16, 20 };
+        int[] offered = { 2, 2, 3, 5, 8, 10, 17, 17 };
         for (int i = 0; i < levels.Length; i++)
         {
             game.set_currentLevel(levels[i]);
@@ -252,11 +250,11 @@ public class Rules_Test : Game_Test
         Assert.Equal("04", UI_Manager.instance.rewardedNoOfVideoWatch_Coin[2].text);
         Assert.Equal(4, PlayerPrefs.GetInt("Coin_2"));
         Assert.Equal(0, game.get_coin());
-        press("UI_Manager.rewardedClickedCoin", 0);
+        for (int video = 0; video < 3; video++) press("UI_Manager.rewardedClickedCoin", 1);
         host.wait(2.5f);
-        Assert.Equal(100, game.get_coin());
-        Assert.Equal("01", UI_Manager.instance.rewardedNoOfVideoWatch_Coin[0].text);
-        Assert.Equal(1, PlayerPrefs.GetInt("Coin_0"));
+        Assert.Equal(350, game.get_coin());
+        Assert.Equal("03", UI_Manager.instance.rewardedNoOfVideoWatch_Coin[1].text);
+        Assert.Equal(3, PlayerPrefs.GetInt("Coin_1"));
     }
 
     [Fact]
