@@ -93,7 +93,6 @@ public class Decoration_Manager : MonoBehaviour
             }
             else
             {
-                first_counter = 0;
                 break;
             }
 
