@@ -22,22 +22,18 @@ public class SwipeManager : MonoBehaviour
 
 	private Rect rect;
 
-	public SwipeManager()
-	{
-	}
-
 	/// <summary>
-	/// With num at 1, the area spans the full width from x 0. It covers the lower 75% of the
-	/// screen, since touch positions start at the bottom.
+	/// With width_share at 1, the area spans the full width from x 0. It covers the lower 75% of
+	/// the screen, since touch positions start at the bottom.
 	/// </summary>
 	private void Start()
 	{
-		float num = 1f;
-		float num2 = 0.75f;
-		this.rect.x = (float)Screen.width * (1f - num) / 2f;
-		this.rect.y = 0f;
-		this.rect.width = (float)Screen.width * num;
-		this.rect.height = (float)Screen.height * num2;
+		float width_share = 1f;
+		float height_share = 0.75f;
+		rect.x = Screen.width * (1f - width_share) / 2f;
+		rect.y = 0f;
+		rect.width = Screen.width * width_share;
+		rect.height = Screen.height * height_share;
 	}
 
 	private void Update()
@@ -45,7 +41,7 @@ public class SwipeManager : MonoBehaviour
 		// Swipes are ignored while the menu cannot rotate or the tutorial runs.
 		if (UI_Manager.instance.isMenuRotateAble() && !Damo_Manager.isDamo)
 		{
-			this.DetectSwipe();
+			DetectSwipe();
 		}
 	}
 
@@ -57,67 +53,67 @@ public class SwipeManager : MonoBehaviour
 			Touch touch = Input.GetTouch(0);
 			if (touch.phase == TouchPhase.Began)
 			{
-				if (this.rect.Contains(touch.position))
+				if (rect.Contains(touch.position))
 				{
-					this.firstPressPos = new Vector2(touch.position.x, touch.position.y);
+					firstPressPos = new Vector2(touch.position.x, touch.position.y);
 				}
 			}
 			else if (touch.phase == TouchPhase.Moved)
 			{
-				if (this.rect.Contains(touch.position))
+				if (rect.Contains(touch.position))
 				{
-					this.secondPressPos = new Vector2(touch.position.x, touch.position.y);
-					this.currentSwipe = new Vector3(this.secondPressPos.x - this.firstPressPos.x, this.secondPressPos.y - this.firstPressPos.y);
+					secondPressPos = new Vector2(touch.position.x, touch.position.y);
+					currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 					// A drag must pass minSwipeLength pixels (200 by default) from the press point
 					// before any direction is set.
-					if (this.currentSwipe.magnitude > this.minSwipeLength)
+					if (currentSwipe.magnitude > minSwipeLength)
 					{
-						this.currentSwipe.Normalize();
+						currentSwipe.Normalize();
 						// After normalizing, an x inside ±0.5 means within 30° of vertical, and a
 						// y inside ±0.5 means within 30° of horizontal. Diagonals between 30° and
 						// 60° set nothing and keep the last direction.
-						if (this.currentSwipe.y > 0f && this.currentSwipe.x > -0.5f && this.currentSwipe.x < 0.5f)
+						if (currentSwipe.y > 0f && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)
 						{
-							SwipeManager.swipeDirection = Swipe.Up;
+							swipeDirection = Swipe.Up;
 						}
-						else if (this.currentSwipe.y < 0f && this.currentSwipe.x > -0.5f && this.currentSwipe.x < 0.5f)
+						else if (currentSwipe.y < 0f && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)
 						{
-							SwipeManager.swipeDirection = Swipe.Down;
+							swipeDirection = Swipe.Down;
 						}
-						else if (this.currentSwipe.x < 0f && this.currentSwipe.y > -0.5f && this.currentSwipe.y < 0.5f)
+						else if (currentSwipe.x < 0f && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 						{
-							SwipeManager.swipeDirection = Swipe.Left;
+							swipeDirection = Swipe.Left;
 							// This runs on every Moved frame past the threshold, so the tilt keeps
 							// growing while the finger moves. The front and back buildings turn
 							// opposite ways.
-							float z = this.building.rotation.z;
-							z += 3f;
-							this.building.Rotate(new Vector3(this.building.rotation.x, this.building.rotation.y, Mathf.Lerp(this.building.rotation.z, z, Time.deltaTime * 30f)));
-							float z2 = this.backBuilding.rotation.z;
-							z2 -= 2f;
-							this.backBuilding.Rotate(new Vector3(this.backBuilding.rotation.x, this.backBuilding.rotation.y, Mathf.Lerp(this.backBuilding.rotation.z, z2, Time.deltaTime * 30f)));
+							float building_z = building.rotation.z;
+							building_z += 3f;
+							building.Rotate(new Vector3(building.rotation.x, building.rotation.y, Mathf.Lerp(building.rotation.z, building_z, Time.deltaTime * 30f)));
+							float backBuilding_z = backBuilding.rotation.z;
+							backBuilding_z -= 2f;
+							backBuilding.Rotate(new Vector3(backBuilding.rotation.x, backBuilding.rotation.y, Mathf.Lerp(backBuilding.rotation.z, backBuilding_z, Time.deltaTime * 30f)));
 						}
-						else if (this.currentSwipe.x > 0f && this.currentSwipe.y > -0.5f && this.currentSwipe.y < 0.5f)
+						else if (currentSwipe.x > 0f && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
 						{
-							SwipeManager.swipeDirection = Swipe.Right;
-							float z3 = this.building.rotation.z;
-							z3 -= 3f;
-							this.building.Rotate(new Vector3(this.building.rotation.x, this.building.rotation.y, Mathf.Lerp(this.building.rotation.z, z3, Time.deltaTime * 30f)));
-							float z4 = this.backBuilding.rotation.z;
-							z4 += 2f;
-							this.backBuilding.Rotate(new Vector3(this.backBuilding.rotation.x, this.backBuilding.rotation.y, Mathf.Lerp(this.backBuilding.rotation.z, z4, Time.deltaTime * 30f)));
+							swipeDirection = Swipe.Right;
+							float building_z = building.rotation.z;
+							building_z -= 3f;
+							building.Rotate(new Vector3(building.rotation.x, building.rotation.y, Mathf.Lerp(building.rotation.z, building_z, Time.deltaTime * 30f)));
+							float backBuilding_z = backBuilding.rotation.z;
+							backBuilding_z += 2f;
+							backBuilding.Rotate(new Vector3(backBuilding.rotation.x, backBuilding.rotation.y, Mathf.Lerp(backBuilding.rotation.z, backBuilding_z, Time.deltaTime * 30f)));
 						}
 					}
 				}
 			}
-			else if (touch.phase == TouchPhase.Ended && this.rect.Contains(touch.position))
+			else if (touch.phase == TouchPhase.Ended && rect.Contains(touch.position))
 			{
-				this.building.Rotate(new Vector3(this.building.rotation.x, this.building.rotation.y, this.building.rotation.z));
+				building.Rotate(new Vector3(building.rotation.x, building.rotation.y, building.rotation.z));
 			}
 		}
 		else
 		{
-			SwipeManager.swipeDirection = Swipe.None;
+			swipeDirection = Swipe.None;
 		}
 	}
 
@@ -126,7 +122,7 @@ public class SwipeManager : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
-		this.building.localRotation = Quaternion.identity;
-		this.backBuilding.localRotation = Quaternion.identity;
+		building.localRotation = Quaternion.identity;
+		backBuilding.localRotation = Quaternion.identity;
 	}
 }

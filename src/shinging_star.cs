@@ -12,16 +12,12 @@ public class shinging_star : MonoBehaviour
 
 	private static shinging_star Instance;
 
-	public shinging_star()
-	{
-	}
-
 	private void Awake()
 	{
-		for (int i = 0; i < this.stars.Length; i++)
+		for (int i = 0; i < stars.Length; i++)
 		{
-			this.stars[i].localScale = new Vector3(0f, 0f, 0f);
-			this.stars[i].gameObject.SetActive(false);
+			stars[i].localScale = new Vector3(0f, 0f, 0f);
+			stars[i].gameObject.SetActive(false);
 		}
 	}
 
@@ -36,11 +32,11 @@ public class shinging_star : MonoBehaviour
 		// not a star.
 		while (activated < 3)
 		{
-			int index = UnityEngine.Random.Range(0, this.stars.Length);
-			if (!this.stars[index].gameObject.activeSelf)
+			int index = UnityEngine.Random.Range(0, stars.Length);
+			if (!stars[index].gameObject.activeSelf)
 			{
-				this.stars[index].gameObject.SetActive(true);
-				base.Invoke("single_star_active", (float)UnityEngine.Random.Range(1, 4));
+				stars[index].gameObject.SetActive(true);
+				Invoke("single_star_active", UnityEngine.Random.Range(1, 4));
 				yield return new WaitForSeconds(UnityEngine.Random.Range(0.0005f, 0.01f));
 				activated++;
 			}
@@ -54,17 +50,17 @@ public class shinging_star : MonoBehaviour
 	{
 		get
 		{
-			if (shinging_star.Instance == null)
+			if (Instance == null)
 			{
-				shinging_star.Instance = (UnityEngine.Object.FindObjectOfType(typeof(shinging_star)) as shinging_star);
+				Instance = FindObjectOfType<shinging_star>();
 			}
-			return shinging_star.Instance;
+			return Instance;
 		}
 	}
 
 	private void Start()
 	{
-		base.StartCoroutine(this.enableStars());
+		StartCoroutine(enableStars());
 	}
 
 	/// <summary>
@@ -74,10 +70,10 @@ public class shinging_star : MonoBehaviour
 	{
 		while (true)
 		{
-			int index = UnityEngine.Random.Range(0, this.stars.Length);
-			if (!this.stars[index].gameObject.activeSelf)
+			int index = UnityEngine.Random.Range(0, stars.Length);
+			if (!stars[index].gameObject.activeSelf)
 			{
-				this.stars[index].gameObject.SetActive(true);
+				stars[index].gameObject.SetActive(true);
 				break;
 			}
 		}

@@ -11,18 +11,14 @@ public class slider_enable : MonoBehaviour
 
 	public Sprite initial_sprite;
 
-	public slider_enable()
-	{
-	}
-
 	private void OnEnable()
 	{
-		this.isMoving = false;
-		this.slider_obj.GetComponent<Slider_Oven_Manager>().isSliderWork = true;
-		this.slider_obj.GetComponent<Slider_Oven_Manager>().isGreen = true;
-		this.slider_obj.GetComponent<Slider_Oven_Manager>().slider.GetComponent<SpriteRenderer>().color = Color.green;
-		base.GetComponent<SpriteRenderer>().sprite = this.initial_sprite;
-		base.GetComponent<SpriteRenderer>().color = Color.white;
+		isMoving = false;
+		slider_obj.GetComponent<Slider_Oven_Manager>().isSliderWork = true;
+		slider_obj.GetComponent<Slider_Oven_Manager>().isGreen = true;
+		slider_obj.GetComponent<Slider_Oven_Manager>().slider.GetComponent<SpriteRenderer>().color = Color.green;
+		GetComponent<SpriteRenderer>().sprite = initial_sprite;
+		GetComponent<SpriteRenderer>().color = Color.white;
 		// Slider_Oven_Manager.speed is static, so it is shared by all sliders and kept between
 		// enables. The tutorial forces 2 only on steps 6 and 11; other steps keep the last value.
 		if (Damo_Manager.isDamo)
@@ -52,12 +48,12 @@ public class slider_enable : MonoBehaviour
 
 	private void OnDisable()
 	{
-		this.isMoving = false;
-		this.slider_obj.GetComponent<Slider_Oven_Manager>().isSliderWork = false;
-		this.slider_obj.GetComponent<Slider_Oven_Manager>().isGreen = true;
-		this.slider_obj.GetComponent<Slider_Oven_Manager>().slider.GetComponent<SpriteRenderer>().color = Color.green;
+		isMoving = false;
+		slider_obj.GetComponent<Slider_Oven_Manager>().isSliderWork = false;
+		slider_obj.GetComponent<Slider_Oven_Manager>().isGreen = true;
+		slider_obj.GetComponent<Slider_Oven_Manager>().slider.GetComponent<SpriteRenderer>().color = Color.green;
 		// Collapses the slider's height to zero while keeping its width, so it starts empty next
 		// time.
-		this.slider_obj.GetComponent<Slider_Oven_Manager>().slider.transform.localScale = new Vector3(this.slider_obj.GetComponent<Slider_Oven_Manager>().slider.transform.localScale.x, 0f);
+		slider_obj.GetComponent<Slider_Oven_Manager>().slider.transform.localScale = new Vector3(slider_obj.GetComponent<Slider_Oven_Manager>().slider.transform.localScale.x, 0f);
 	}
 }
