@@ -355,7 +355,7 @@ public class UI_Manager : MonoBehaviour
         Sound_Manager.instance.play_gamePlay_sound();
 
         Levels selectedLevel = (Game_Manager.instance.get_level_parent().transform.GetChild(temp_selectedLevel - 1)).GetComponent<Levels>();
-        Playing_Level.instance.set_level_UI(selectedLevel.get_noOfCustomers(), selectedLevel.get_noOfLevel(), 0, selectedLevel.get_target_coin(), 0, selectedLevel.get_time()); ;
+        Playing_Level.instance.set_level_UI(selectedLevel.get_noOfCustomers(), selectedLevel.get_noOfLevel(), 0, selectedLevel.get_target_coin(), 0, selectedLevel.get_time());
         
         Invoke("target_show", 1.0f);
 
@@ -395,7 +395,7 @@ public class UI_Manager : MonoBehaviour
         Sound_Manager.instance.play_gamePlay_sound();
 
         Levels selectedLevel = (Game_Manager.instance.get_level_parent().transform.GetChild(temp_selectedLevel - 1)).GetComponent<Levels>();
-        Playing_Level.instance.set_level_UI(selectedLevel.get_noOfCustomers(), selectedLevel.get_noOfLevel(), 0, selectedLevel.get_target_coin(), 0, selectedLevel.get_time()); ;
+        Playing_Level.instance.set_level_UI(selectedLevel.get_noOfCustomers(), selectedLevel.get_noOfLevel(), 0, selectedLevel.get_target_coin(), 0, selectedLevel.get_time());
 
         Invoke("target_show", 1.0f);
 
@@ -433,7 +433,7 @@ public class UI_Manager : MonoBehaviour
         gamePlay_show();
 
         Levels selectedLevel = (Game_Manager.instance.get_level_parent().transform.GetChild(temp_selectedLevel - 1)).GetComponent<Levels>();
-        Playing_Level.instance.set_level_UI(selectedLevel.get_noOfCustomers(), selectedLevel.get_noOfLevel(), 0, selectedLevel.get_target_coin(), 0, selectedLevel.get_time()); ;
+        Playing_Level.instance.set_level_UI(selectedLevel.get_noOfCustomers(), selectedLevel.get_noOfLevel(), 0, selectedLevel.get_target_coin(), 0, selectedLevel.get_time());
 
         Invoke("target_show", 1.0f);
 
@@ -681,7 +681,7 @@ public class UI_Manager : MonoBehaviour
 
 
         Levels selectedLevel = (Game_Manager.instance.get_level_parent().transform.GetChild(temp_selectedLevel - 1)).GetComponent<Levels>();
-        Playing_Level.instance.set_level_UI(selectedLevel.get_noOfCustomers(), selectedLevel.get_noOfLevel(), 0, selectedLevel.get_target_coin(), 0, selectedLevel.get_time()); ;
+        Playing_Level.instance.set_level_UI(selectedLevel.get_noOfCustomers(), selectedLevel.get_noOfLevel(), 0, selectedLevel.get_target_coin(), 0, selectedLevel.get_time());
 
         //Levels that unlock an ingredient show the unlock page on first play.
         if (!(selectedLevel.get_noOfLevel() == 4 || selectedLevel.get_noOfLevel() == 6 || selectedLevel.get_noOfLevel() == 8 || selectedLevel.get_noOfLevel() == 5 || selectedLevel.get_noOfLevel() == 12))
@@ -735,9 +735,7 @@ public class UI_Manager : MonoBehaviour
     /// </summary>
     public void ingredientUpgradeBtnClicked()
     {
-        GameObject temp =  Ingredient_UI_Upgrade.instance.get_all_ingredient()[selected_indredient - 1];
-
-        GameObject tempIngredient = temp.gameObject;
+        GameObject tempIngredient = Ingredient_UI_Upgrade.instance.get_all_ingredient()[selected_indredient - 1];
         if (tempIngredient.GetComponent<Items>().current_level < tempIngredient.GetComponent<Items>().total_levels)
         {
             if (tempIngredient.GetComponent<Items>().get_coin_to_upgrade() <= Game_Manager.instance.get_coin())
@@ -788,10 +786,10 @@ public class UI_Manager : MonoBehaviour
     /// </summary>
     public void ingredientSelected(int index)
     {
-        GameObject temp = Ingredient_UI_Upgrade.instance.get_all_ingredient()[index - 1];
-        if (temp.GetComponent<Items>().get_current_level() == 0)
+        GameObject tempIngredient = Ingredient_UI_Upgrade.instance.get_all_ingredient()[index - 1];
+        if (tempIngredient.GetComponent<Items>().get_current_level() == 0)
         {
-            temp.transform.GetChild(2).GetComponent<Animator>().enabled = true;
+            tempIngredient.transform.GetChild(2).GetComponent<Animator>().enabled = true;
         }
         else
         {
@@ -809,8 +807,7 @@ public class UI_Manager : MonoBehaviour
     /// </summary>
     public void matchineUpgradeBtnClicked()
     {
-        GameObject temp = Matchine_UI_Upgrade.instance.get_all_matchines()[selected_matchine - 1];
-        GameObject tempMatchine = temp.gameObject;
+        GameObject tempMatchine = Matchine_UI_Upgrade.instance.get_all_matchines()[selected_matchine - 1];
         if (tempMatchine.GetComponent<Matchine>().current_level < tempMatchine.GetComponent<Matchine>().total_levels)
         {
             if (tempMatchine.GetComponent<Matchine>().get_price_to_upgrade_Coin() <= Game_Manager.instance.get_coin())
@@ -864,10 +861,10 @@ public class UI_Manager : MonoBehaviour
     }
     public void matchineSelected(int index)
     {
-        GameObject temp = Matchine_UI_Upgrade.instance.get_all_matchines()[index - 1];
-        if (temp.GetComponent<Matchine>().get_current_level() == 0)
+        GameObject tempMatchine = Matchine_UI_Upgrade.instance.get_all_matchines()[index - 1];
+        if (tempMatchine.GetComponent<Matchine>().get_current_level() == 0)
         {
-            temp.transform.GetChild(2).GetComponent<Animator>().enabled = true;
+            tempMatchine.transform.GetChild(2).GetComponent<Animator>().enabled = true;
         }
         else
         {
@@ -1379,17 +1376,17 @@ public class UI_Manager : MonoBehaviour
     /// </summary>
     void enable_checkIn_Buttons()
     {
-        GameObject temp = checkIn_panel.transform.GetChild(0).gameObject;
+        GameObject days = checkIn_panel.transform.GetChild(0).gameObject;
 
-        for (int i = 1; i < temp.transform.childCount; i++)
+        for (int i = 1; i < days.transform.childCount; i++)
         {
             if (Game_Manager.instance.get_current_day() == i)
             {
-                temp.transform.GetChild(i).transform.GetChild(2).gameObject.SetActive(true);
+                days.transform.GetChild(i).transform.GetChild(2).gameObject.SetActive(true);
             }
             else
             {
-                temp.transform.GetChild(i).transform.GetChild(2).gameObject.SetActive(false);
+                days.transform.GetChild(i).transform.GetChild(2).gameObject.SetActive(false);
             }
         }
     }
@@ -1650,7 +1647,7 @@ public class UI_Manager : MonoBehaviour
            
             // Drops the first character of the label, a leading symbol, and parses the rest.
             // Example: a label of "x25" gives 25.
-            int tempDimond = int.Parse(rewardedNoOf_Dimond[index].text.Substring(1, rewardedNoOf_Dimond[index].text.Length -1).ToString());
+            int tempDimond = int.Parse(rewardedNoOf_Dimond[index].text.Substring(1, rewardedNoOf_Dimond[index].text.Length -1));
             Game_Manager.instance.add_dimond_withoutSound(tempDimond);
             if (rewardedMaxVideos_Dimond[index] < 10)
             {
@@ -1689,7 +1686,7 @@ public class UI_Manager : MonoBehaviour
         int tempWatchVideo = int.Parse(rewardedNoOfVideoWatch_Coin[index].text);
         if (tempWatchVideo == 1)
         {
-            int tempCoin = int.Parse(rewardedNoOf_Coin[index].text.Substring(1, rewardedNoOf_Coin[index].text.Length - 1).ToString());
+            int tempCoin = int.Parse(rewardedNoOf_Coin[index].text.Substring(1, rewardedNoOf_Coin[index].text.Length - 1));
             Game_Manager.instance.add_coin_withoutSound(tempCoin);
             if (rewardedMaxVideosCoin[index] < 10)
             {
