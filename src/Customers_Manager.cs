@@ -55,7 +55,7 @@ public class Customers_Manager : MonoBehaviour
     /// </summary>
     IEnumerator add_customer(int index)
     {
-        yield return new WaitForSeconds((index * 1));
+        yield return new WaitForSeconds(index);
         set_Customer_Values(customers[index]);
         customers[index].SetActive(true);
         Playing_Level.instance.add_customer_served();

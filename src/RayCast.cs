@@ -18,7 +18,7 @@ public class RayCast : MonoBehaviour {
     {
         // Input is handled only while the level is playing; any other status ignores touches and
         // leaves a held item where it is.
-        if (Game_Manager.gameStatus == 0)   // level is playing
+        if (Game_Manager.gameStatus == Game_Status.playing)
         {
             if (Input.touchCount > 0)
             {
@@ -633,27 +633,27 @@ public class RayCast : MonoBehaviour {
 
 
             GameObject hittedObj = hit.collider.gameObject;
-            int index1 = -1;
+            int attemperator_index = -1;
 
             if (hittedObj.name.Contains("attemperator_"))
             {
                 if (hittedObj.name == "attemperator_1_centre")
-                    index1 = 0;
+                    attemperator_index = 0;
                 else if (hittedObj.name == "attemperator_2_centre")
-                    index1 = 1;
+                    attemperator_index = 1;
                 else if (hittedObj.name == "attemperator_3_centre")
-                    index1 = 2;
+                    attemperator_index = 2;
                 else if (hittedObj.name == "attemperator_4_centre")
-                    index1 = 3;
+                    attemperator_index = 3;
 
                 if (movingObj.name == "chiken")
                 {
-                    Attemperator_Manager.instance.Add_Chiken_OR_Petty(true, index1);
+                    Attemperator_Manager.instance.Add_Chiken_OR_Petty(true, attemperator_index);
                     hittedObj.GetComponent<BoxCollider2D>().enabled = false;
                 }
                 else if (movingObj.name == "petty")
                 {
-                    Attemperator_Manager.instance.Add_Chiken_OR_Petty(false, index1);
+                    Attemperator_Manager.instance.Add_Chiken_OR_Petty(false, attemperator_index);
                     hittedObj.GetComponent<BoxCollider2D>().enabled = false;
                 }
 

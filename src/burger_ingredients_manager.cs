@@ -58,30 +58,30 @@ public class burger_ingredients_manager : MonoBehaviour {
 		if (isBurger) {
 			// Each topping kind adds a cube, 8, 27, 64, 125 or 216, so kinds stay apart; cheese
 			// once gives 8.
-			int temp = 0;
+			int valueIndex = 0;
 			// The base price is 5 before topping unit prices are added.
 			int tempPrice = 5;
 			for (int i = 1; i < transform.childCount - 1; i++) {
 				if (transform.GetChild (i).gameObject.activeSelf) {
 					if (transform.GetChild (i).name.Contains ("2_")) {
-						temp += 8;
+						valueIndex += 8;
 						tempPrice += Game_Manager.instance.get_all_ingredient () [3].GetComponent<Items> ().get_unit_price ();
 					} else if (transform.GetChild (i).name.Contains ("3_")) {
-						temp += 27;
+						valueIndex += 27;
 						tempPrice += Game_Manager.instance.get_all_ingredient () [1].GetComponent<Items> ().get_unit_price ();
 					} else if (transform.GetChild (i).name.Contains ("4_")) {
-						temp += 64;
+						valueIndex += 64;
 						tempPrice += Game_Manager.instance.get_all_ingredient () [6].GetComponent<Items> ().get_unit_price ();
 					} else if (transform.GetChild (i).name.Contains ("5_")) {
-						temp += 125;
+						valueIndex += 125;
 						tempPrice += Game_Manager.instance.get_all_ingredient () [4].GetComponent<Items> ().get_unit_price ();
 					} else if (transform.GetChild (i).name.Contains ("6_")) {
-						temp += 216;
+						valueIndex += 216;
 						tempPrice += Game_Manager.instance.get_all_ingredient () [5].GetComponent<Items> ().get_unit_price ();
 					}
 				}
 			}
-			burger_value_index = temp;
+			burger_value_index = valueIndex;
 			burger_price = tempPrice;
 		}
 	}
