@@ -59,8 +59,8 @@ public class Game_Manager : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        // Only day of month and month are kept; the year is not, which is why isNextDay treats
-        // December to January as its own case.
+        // Only day of month and month are kept; the year is not, which is why isNextDay counts
+        // any change of month as a new day.
         currentDate = int.Parse(System.DateTime.Now.ToString("dd"));
         currentMonth = int.Parse(System.DateTime.Now.ToString("MM"));
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
