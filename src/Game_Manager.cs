@@ -325,7 +325,7 @@ public class Game_Manager : MonoBehaviour
                 return false;
             }
         }
-        else if (lastMonth != currentMonth)
+        else
         {
             PlayerPrefs.SetInt("lastDate", currentDate);
             lastDate = currentDate;
@@ -335,7 +335,6 @@ public class Game_Manager : MonoBehaviour
             PlayerPrefs.SetInt("currentDay", currentDay);
             return true;
         }
-        return false;
     }
     public int get_current_day()
     {
@@ -417,10 +416,6 @@ public class Game_Manager : MonoBehaviour
         else if (currentLevel < 16)
         {
             return 10;
-        }
-        else if (currentLevel < 20)
-        {
-            return 17;
         }
         return 17;
     }
